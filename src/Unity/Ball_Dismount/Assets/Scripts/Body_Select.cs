@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Body_Select : MonoBehaviour
+{
+
+    private List<GameObject> models;
+    private int selectionIndex;
+
+    public void Start()
+    {
+        selectionIndex = SaveManager.Instance.state.activeBody;
+        models = new List<GameObject>();
+
+        foreach (Transform t in transform)
+        {
+            models.Add(t.gameObject);
+            t.gameObject.SetActive(false);
+        }
+
+        models[selectionIndex].SetActive(true);
+    }
+}

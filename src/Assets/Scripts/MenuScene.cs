@@ -46,7 +46,7 @@ public class MenuScene : MonoBehaviour {
     private void Start() {
 
         AudioManager.instance.PlayBack("MainSound");
-        SFXObject = GameObject.Find("AudioManagerSFX");
+        SFXObject = AudioManagerSFX.instance.gameObject;
 
         FBManager.Instance.SetScore();
         FBManager.Instance.QueryScores();

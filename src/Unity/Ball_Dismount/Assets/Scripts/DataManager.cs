@@ -29,6 +29,8 @@ public class DataManager : MonoBehaviour
 
     void Awake()
     {
+        FB.Init(InitCallback);
+
         FBManager.Instance.SetScore();
         FBManager.Instance.QueryScores();
 
@@ -103,8 +105,8 @@ public class DataManager : MonoBehaviour
 
     public void DeleteScore()
     {
-        PlayerPrefs.DeleteKey("save");
         Menu();
+        PlayerPrefs.DeleteKey("save");
     }
 
     public void DeleteButtonYes()

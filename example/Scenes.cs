@@ -64,7 +64,7 @@ public static class Scenes
         lines.Add(() =>
         {
             Vector3 at = menu.menuContainer.anchoredPosition3D;
-            return pages.TryGetValue(Math.Round(at.x) + " " + Math.Round(at.y), out string page) ? "page: " + page : "sliding";
+            return pages.TryGetValue((int)Math.Round(at.x) + " " + (int)Math.Round(at.y), out string page) ? "page: " + page : "sliding";
         });
         lines.Add(() => "balls: " + string.Join(", ", menu.ballPanel.Cast<Transform>().Select(ball => ball.gameObject.name
             + (ball.GetChild(1).GetComponent<Image>().color.a > 0 ? " locked" : "") + (ball.localScale.x > 1 ? " (chosen)" : ""))));
@@ -148,7 +148,7 @@ public static class Scenes
         background.AddComponent<BoxCollider2D>().size = new Vector2(2, 1);
         background.AddComponent<ScrollingBackground>();
         background.AddComponent<RepeatBackground>();
-        GameObject tree = Body("Tree", -2, 0);
+        GameObject tree = Body("Tree", -2.5f, 0);
         tree.AddComponent<ScrollTree>();
         tree.AddComponent<RepeatTree>();
         GameObject cloud = Body("Cloud", -2, 4.5f);

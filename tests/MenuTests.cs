@@ -128,6 +128,15 @@ public class MenuTests : Play
     }
 
     [Fact]
+    public void TypedMistakesAreAnsweredAndTheGameGoesOn()
+    {
+        Assert.Equal("Unknown command: jump\n", Run("jump"));
+        Assert.Equal("No object Nowhere\n", Run("collide Ball0 Nowhere"));
+        Assert.Equal("No button runs MenuScene.Fly\n", Run("click MenuScene.Fly"));
+        Assert.Contains("page: main", Run("wait 0.1"));
+    }
+
+    [Fact]
     public void SaveManagerSavesAndLoadsStateThroughPlayerPrefs()
     {
         SaveState state = SaveManager.Instance.state;

@@ -203,11 +203,6 @@ namespace UnityEngine
             get { return Vector3.up; }
         }
 
-        public int childCount
-        {
-            get { return children.Count; }
-        }
-
         public Transform GetChild(int index)
         {
             return children[index];

@@ -11,7 +11,6 @@ namespace UnityEngine
         FreezePositionX = 1,
         FreezePositionY = 2,
         FreezePosition = 3,
-        FreezeRotation = 4,
         FreezeAll = 7
     }
 
@@ -46,7 +45,7 @@ namespace UnityEngine
 
     public class BoxCollider2D : Collider2D
     {
-        public Vector2 size = Vector2.one;
+        public Vector2 size;
     }
 
     public class Collision2D

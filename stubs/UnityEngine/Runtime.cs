@@ -10,7 +10,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get { return Host.frameLength; } }
-        public static float time { get { return (float)Host.time; } }
         public static float timeSinceLevelLoad { get { return (float)Host.levelTime; } }
     }
 

@@ -120,7 +120,7 @@ public static class Scenes
         controller.nightBack = Panel("NightBack", true);
         controller.bodyUp = Make("BodyUp");
         controller.bodyUp.AddComponent<HingeJoint2D>();
-        controller.bodyUp.AddComponent<hingeScrpit>();
+        controller.bodyUp.AddComponent<hingeScript>();
         controller.animRight = Make("LegRight").AddComponent<Animator>();
         controller.animLeft = Make("LegLeft").AddComponent<Animator>();
         controller.animShorts = Models<Short_Select>("Shorts", "Short").AddComponent<Animator>();

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class hingeScrpit : MonoBehaviour
+public class hingeScript : MonoBehaviour
 {
     void OnTriggerEnter2D(Collider2D col)
     {

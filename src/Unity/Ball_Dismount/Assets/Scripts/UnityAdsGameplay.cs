@@ -24,7 +24,7 @@ public class UnityAdsGameplay : MonoBehaviour
         ballGO = GameObject.Find("Ball").transform.GetChild(SaveManager.Instance.state.activeBall).gameObject;
 
         // Initialize the ball transform
-        originalPosition = new Vector3(ballGO.transform.position.x, ballGO.transform.position.y, ballGO.transform.position.z);
+        originalPosition = ballGO.transform.position;
     }
 
     public void ShowRewardedVideo()
